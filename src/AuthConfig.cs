@@ -1,0 +1,9 @@
+namespace MvcApp_Kendo
+{
+    public static class AuthConfig
+    {
+        public static void RegisterAuth()
+        {
+        }
+    }
+}
