@@ -26,10 +26,13 @@ namespace MvcApp_Kendo.Models
                 person.FirstName = employeeListModel.FirstName;
                 person.DateOfBirth = Convert.ToDateTime(employeeListModel.DateOfBirth);
                 person.LastName = employeeListModel.FirstName;
+                person.TitleId = employeeListModel.TitleId;
                 empEnt.AddToPeople(person);
 
                 var emp = new Employee();
                 emp.Reference = employeeListModel.Reference;
+                emp.WeeklyHours = employeeListModel.WeeklyHours;
+                emp.Person = person;
                 empEnt.AddToEmployees(emp);
                 empEnt.SaveChanges();
 
@@ -59,6 +62,7 @@ namespace MvcApp_Kendo.Models
 
                     var emp = new Employee();
                     emp.Reference = employeeListModel.Reference;
+                    emp.Person = person;
                     empEnt.AddToEmployees(emp);
                     empEnt.SaveChanges();
                 }

@@ -1,0 +1,1 @@
+<%@ Application Codebehind="Global.asax.cs" Inherits="MvcApp_Kendo.MvcApplication" Language="C#" %>
