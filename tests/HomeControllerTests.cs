@@ -65,11 +65,11 @@ namespace MvcApp_Kendo.Tests
         public void ProductsRead_GivesThePageInItsOrder_AndTotalForAll()
         {
             var ids = new[] { Created("A", 1).Id, Created("B", 1).Id, Created("C", 1).Id };
-            var request = new DataSourceRequest { Page = 1, PageSize = 2, Sorts = new[] { new KeyValuePair<string, bool>("Id", true) } };
+            var request = new DataSourceRequest { Page = 2, PageSize = 1, Sorts = new[] { new KeyValuePair<string, bool>("Id", true) } };
 
             var result = (DataSourceResult)((JsonResult)new HomeController().Products_Read(request)).Data;
 
-            Assert.Equal(new[] { ids[2], ids[1] }, result.Data.Cast<EmployeeListModel>().Select(e => e.Id));
+            Assert.Equal(new[] { ids[1] }, result.Data.Cast<EmployeeListModel>().Select(e => e.Id));
             Assert.Equal(EmpRepository.GetAllRecords().Count, result.Total);
         }
 
