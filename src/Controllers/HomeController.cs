@@ -32,8 +32,9 @@ namespace MvcApp_Kendo.Controllers
                              TitleName = e.Name
                          };
 
-            ViewData["Titles"] = Titles.OrderBy(e => e.TitleName);
+            ViewData["Titles"] = Titles.OrderBy(e => e.TitleName).ToList();
             ViewData["defaultTitle"] = Titles.OrderBy(e => e.TitleName).First();
+            rpe.Dispose();
 
             //Get data from employee records
             IList<EmployeeListModel> employeeListModels = EmpRepository.GetAllRecords();
@@ -79,7 +80,8 @@ namespace MvcApp_Kendo.Controllers
                                  }
                                ;
 
-            ViewData["Titles"] = (ViewData["Titles"] as IQueryable<Titles>).OrderBy(e => e.TitleName);
+            ViewData["Titles"] = (ViewData["Titles"] as IQueryable<Titles>).OrderBy(e => e.TitleName).ToList();
+            rpe.Dispose();
 
             return PartialView(result);
         }
@@ -130,7 +132,10 @@ namespace MvcApp_Kendo.Controllers
         [AcceptVerbs(HttpVerbs.Post)]
         public ActionResult Update([DataSourceRequest] DataSourceRequest request, [System.Web.Mvc.Bind(Prefix = "models")]IEnumerable<EmployeeListModel> employeeListModels)
         {
-            EmpRepository.Update(employeeListModels);
+            if (employeeListModels != null && ModelState.IsValid)
+            {
+                EmpRepository.Update(employeeListModels);
+            }
             return Json(ModelState.ToDataSourceResult());
         }
 
@@ -144,7 +149,10 @@ namespace MvcApp_Kendo.Controllers
         [AcceptVerbs(HttpVerbs.Post)]
         public ActionResult Destroy([DataSourceRequest] DataSourceRequest request, [System.Web.Mvc.Bind(Prefix = "models")]IEnumerable<EmployeeListModel> employeeListModels)
         {
-            EmpRepository.Delete(employeeListModels);
+            if (employeeListModels != null)
+            {
+                EmpRepository.Delete(employeeListModels);
+            }
             return Json(ModelState.ToDataSourceResult());
         }
     }

@@ -17,7 +17,7 @@ namespace MvcApp_Kendo.Models
         public DateTime DateOfBirth { get; set; }
         public string Reference { get; set; }
 
-        [DataType(DataType.Currency), Range(0, int.MaxValue)]
+        [Range(0, int.MaxValue)]
         public decimal? WeeklyHours { get; set; }
         
 
