@@ -50,10 +50,10 @@ namespace MvcApp_Kendo.Models
     }
 
     /// <summary>
-    /// Entity: MartialStatu
+    /// Entity: MartialStatus
     /// A row of the MartialStatus table.
     /// </summary>
-    public class MartialStatu
+    public class MartialStatus
     {
         public int Id { get; set; }
     }

@@ -74,18 +74,18 @@ namespace MvcApp_Kendo.Models
         /// <summary>
         /// Property that represents the MartialStatus ObjectSet
         /// </summary>
-        public ObjectSet<MartialStatu> MartialStatus
+        public ObjectSet<MartialStatus> MartialStatus
         {
             get
             {
                 if ((this._MartialStatus == null))
                 {
-                    this._MartialStatus = base.CreateObjectSet<MartialStatu>("MartialStatus");
+                    this._MartialStatus = base.CreateObjectSet<MartialStatus>("MartialStatus");
                 }
                 return this._MartialStatus;
             }
         }
-        private ObjectSet<MartialStatu> _MartialStatus;
+        private ObjectSet<MartialStatus> _MartialStatus;
 
         /// <summary>
         /// Property that represents the People ObjectSet
@@ -141,9 +141,9 @@ namespace MvcApp_Kendo.Models
         /// <summary>
         /// Deprecated Method for adding a new object to the MartialStatus ObjectSet. Consider using the .Add method of the associated ObjectSet&lt;T&gt; property instead.
         /// </summary>
-        public void AddToMartialStatus(MartialStatu martialStatu)
+        public void AddToMartialStatus(MartialStatus martialStatus)
         {
-            base.AddObject("MartialStatus", martialStatu);
+            base.AddObject("MartialStatus", martialStatus);
         }
 
         /// <summary>
