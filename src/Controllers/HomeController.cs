@@ -25,15 +25,15 @@ namespace MvcApp_Kendo.Controllers
             ReckonPayrollEntities rpe = new ReckonPayrollEntities();
 
             //Get data from Titles table
-            var Titles = from e in rpe.Titles
+            var titles = from e in rpe.Titles
                          select new Titles
                          {
                              TitleId = e.Id,
                              TitleName = e.Name
                          };
 
-            ViewData["Titles"] = Titles.OrderBy(e => e.TitleName).ToList();
-            ViewData["defaultTitle"] = Titles.OrderBy(e => e.TitleName).First();
+            ViewData["Titles"] = titles.OrderBy(e => e.TitleName).ToList();
+            ViewData["defaultTitle"] = titles.OrderBy(e => e.TitleName).First();
             rpe.Dispose();
 
             //Get data from employee records
@@ -93,9 +93,7 @@ namespace MvcApp_Kendo.Controllers
         /// <returns>If records are found, return records in JSON format.</returns>
         public ActionResult Products_Read([DataSourceRequest] DataSourceRequest request)
         {
-
-            var result = EmpRepository.GetAllRecords();
-            return Json(result.ToDataSourceResult(request));
+            return Json(EmpRepository.GetAllRecords().ToDataSourceResult(request));
         }
 
         /// <summary>

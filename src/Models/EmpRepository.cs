@@ -80,8 +80,7 @@ namespace MvcApp_Kendo.Models
         /// <returns>a employee compiled list</returns>
         public static EmployeeListModel Select(int? empID)
         {
-            var employeeListModel = GetAllRecords().Where(o => o.Id == empID).FirstOrDefault();
-            return employeeListModel;
+            return GetAllRecords().Where(o => o.Id == empID).FirstOrDefault();
         }
         #endregion
 
